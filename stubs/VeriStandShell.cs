@@ -114,11 +114,12 @@ namespace NationalInstruments.Shell
             foreach (var (item, visualFactory, _) in host.Entries.Where(entry => entry.ToolLauncher).OrderBy(entry => entry.Item.Weight))
             {
                 Console.WriteLine($"{item.Weight,-6}{visualFactory(item, host)}");
-                if (args.Contains(item.Command?.LabelTitle) && item.Command.CanExecute(null, host, null))
+                var clicked = args.Contains(item.Command?.LabelTitle);
+                if (clicked && item.Command.CanExecute(null, host, null))
                 {
                     item.Command.Execute(null, host, null);
                 }
-                else if (args.Contains(item.Command?.LabelTitle))
+                else if (clicked)
                 {
                     Console.WriteLine("Disabled: nothing runs.");
                 }
