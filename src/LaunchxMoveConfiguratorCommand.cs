@@ -41,7 +41,7 @@ namespace VALRENIX.VS.Configuration
             // command shares them.
             UniqueId = "VALRENIX.VS:LaunchxMoveConfigurator",
             LabelTitle = "xMove Configurator",
-            SmallImageSource = (ImageSource)ResourceHelpers.LoadImage(typeof(LaunchxMoveConfiguratorCommand), "Resources/xMove_Symbol.png")
+            SmallImageSource = ResourceHelpers.LoadImage(typeof(LaunchxMoveConfiguratorCommand), "Resources/xMove_Symbol.png")
         };
 
         /// <summary>
